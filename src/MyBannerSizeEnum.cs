@@ -1,0 +1,5 @@
+public enum MyBannerSizeEnum
+{
+    Empty,
+    Banner
+}
