@@ -14,7 +14,7 @@ public class MyInAppAdButtonManager : MonoBehaviour
         set
         {
             _order = value;
-            base.gameObject.GetComponentsInChildren<UILabel>()[0].text = _order;
+            gameObject.GetComponentsInChildren<UILabel>()[0].text = _order;
         }
     }
 
@@ -42,7 +42,7 @@ public class MyInAppAdButtonManager : MonoBehaviour
         set
         {
             _name = value;
-            base.gameObject.GetComponentsInChildren<UILabel>()[1].text = _name;
+            gameObject.GetComponentsInChildren<UILabel>()[1].text = _name;
         }
     }
 
@@ -56,7 +56,7 @@ public class MyInAppAdButtonManager : MonoBehaviour
         set
         {
             _description = value;
-            base.gameObject.GetComponentsInChildren<UILabel>()[2].text = _description;
+            gameObject.GetComponentsInChildren<UILabel>()[2].text = _description;
         }
     }
 
@@ -81,7 +81,7 @@ public class MyInAppAdButtonManager : MonoBehaviour
             WWW www = new WWW("file:///" + Application.persistentDataPath + "/" + _icon);
             yield return www;
 
-            UITexture texture_icon = base.gameObject.GetComponentInChildren<UITexture>();
+            UITexture texture_icon = gameObject.GetComponentInChildren<UITexture>();
             texture_icon.mainTexture = www.texture;
         }
         else
@@ -90,7 +90,7 @@ public class MyInAppAdButtonManager : MonoBehaviour
             WWW www = new WWW(iconURL);
             yield return www;
 
-            UITexture texture_icon = base.gameObject.GetComponentInChildren<UITexture>();
+            UITexture texture_icon = gameObject.GetComponentInChildren<UITexture>();
             texture_icon.mainTexture = www.texture;
 
             File.WriteAllBytes(localFilePath, www.bytes);
