@@ -86,7 +86,7 @@ public class MyInAppAdManager : MonoBehaviour
     {
         GameObject grid = GameObject.Find("/UI Root/Camera/InAppAdScreen/Scrollview/Grid");
 
-        string[] line = adString.Split(new char[] { '|' });
+        string[] line = adString.Split('|');
         int total = line.Length / 4;
 
         for (int i = 0; i < total; i++)
