@@ -92,7 +92,7 @@ public class MyInAppAdManager : MonoBehaviour
         for (int i = 0; i < total; i++)
         {
             GameObject box = NGUITools.AddChild(grid, LblAdOrder_Prefab);
-            box.name = (MyGameConstants.PREFIX_IP_APP_AD_ID + i).ToString();
+            box.name = (MyGameConstants.PREFIX_IN_APP_AD_ID + i).ToString();
 
             MyInAppAdButtonManager adButtonManager = box.GetComponent<MyInAppAdButtonManager>();
             adButtonManager.appOrder = (i + 1).ToString();
