@@ -93,7 +93,10 @@ public class MyInAppAdButtonManager : MonoBehaviour
             UITexture texture_icon = gameObject.GetComponentInChildren<UITexture>();
             texture_icon.mainTexture = www.texture;
 
-            File.WriteAllBytes(localFilePath, www.bytes);
+            if (www.error == null)
+            {
+                File.WriteAllBytes(localFilePath, www.bytes);
+            }
         }
 
         yield return null;

@@ -108,7 +108,7 @@ public class GameTests
     public async Task MoreAppsScreenShowsTheServersAppsAndOpensThem()
     {
         string apps = Path.Combine(NewFolder(), "apps.txt");
-        File.WriteAllLines(apps, new[] { "Quiz One|First<br>app|blank.png|market://one", "Quiz Two|Second app|blank.png|market://two" });
+        File.WriteAllLines(apps, new[] { "Quiz One|First<br>app|blank.png|market://one", "Quiz Two|Second app|blank.png|market://two", "Quiz Three|No icon|missing.png|market://three" });
         WebApplication server = AdServer.Build(new[] { "--urls", "http://127.0.0.1:0", "--apps", apps });
         server.Start();
         HttpClient.DefaultProxy = new WebProxy(server.Urls.First());
@@ -126,6 +126,7 @@ public class GameTests
         byte[] icon = File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "icons", "blank.png"));
         Assert.Equal(icon, File.ReadAllBytes(Path.Combine(data, "blank.png")));
         Assert.Equal(icon, ((Texture2D)grid.GetChild(1).gameObject.GetComponentInChildren<UITexture>().mainTexture).data);
+        Assert.False(File.Exists(Path.Combine(data, "missing.png")));
         Assert.Null(GameObject.Find("lbl_loading"));
         scene.Tap("7001");
         Assert.Contains("OpenURL market://two", output.ToString());
