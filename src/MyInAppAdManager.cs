@@ -39,6 +39,7 @@ public class MyInAppAdManager : MonoBehaviour
     {
         if (!pause)
         {
+            StopAllCoroutines();
             OnEnable();
         }
     }

@@ -116,6 +116,11 @@ namespace UnityEngine
             }
         }
 
+        // Nothing is left running to stop: coroutines end as they start
+        public void StopAllCoroutines()
+        {
+        }
+
         internal void Send(string message, params object[] args)
         {
             MethodInfo method = GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
